@@ -28,13 +28,13 @@ public class AxBFWebBrowserIECtrlTests
     }
 }
 
-public class StandInJobsTests
+public class AttachedControlTests
 {
     private readonly AxBFWebBrowserIECtrl control = new AxBFWebBrowserIECtrl();
 
     private readonly BFWebBrowserIECtrlStandIn ocx = new BFWebBrowserIECtrlStandIn();
 
-    public StandInJobsTests()
+    public AttachedControlTests()
     {
         Container.Attach(control, ocx);
     }
