@@ -39,24 +39,21 @@ namespace AxnpBFWebBrowserPluginLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Call", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object ret = this.ocx.Call(module_name, identifier, method_name, args);
-            return ret;
+            return this.ocx.Call(module_name, identifier, method_name, args);
         }
         
         public virtual bool RegObserver(string module_name, string identifier) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RegObserver", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret = this.ocx.RegObserver(module_name, identifier);
-            return ret;
+            return this.ocx.RegObserver(module_name, identifier);
         }
         
         public virtual bool UnregObserver(string module_name, string identifier) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("UnregObserver", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret = this.ocx.UnregObserver(module_name, identifier);
-            return ret;
+            return this.ocx.UnregObserver(module_name, identifier);
         }
         
         /// <summary>
