@@ -17,8 +17,7 @@ namespace npBFWebBrowserPluginLib
 
         private void Init()
         {
-            System.Guid tmp_guid =
-            new System.Guid(new byte[] { 0xE0, 0xCD, 0xC2, 0xA6, 0x36, 0x49, 0xC5, 0x4F, 0xB0, 0x1D, 0x6F, 0x04, 0xCF, 0xDA, 0x6C, 0x83 });
+            System.Guid tmp_guid = typeof(_IBFWebBrowserIECtrlEvents).GUID;
 
             m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out m_ConnectionPoint);
 

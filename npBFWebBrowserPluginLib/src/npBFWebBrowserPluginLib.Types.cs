@@ -2,8 +2,8 @@ namespace npBFWebBrowserPluginLib
 {
     #region _IBFWebBrowserIECtrlEvents
     /// <summary>
-    /// The control's outgoing events. Its IID is the one that
-    /// _IBFWebBrowserIECtrlEvents_EventProvider.Init builds from its bytes: the two stay one id.
+    /// The control's outgoing events; _IBFWebBrowserIECtrlEvents_EventProvider.Init looks up their
+    /// connection point by this IID.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("A6C2CDE0-4936-4FC5-B01D-6F04CFDA6C83")]
